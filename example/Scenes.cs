@@ -104,8 +104,8 @@ public static class Scenes {
 			script.chainRight = right;
 		}
 		hazards.hazards = new[] {
-			Sticky("pistolSticky", -4, 3, -2.2f, 3, Bullet("bullet", 8, 200, null), 4),
-			Sticky("shotgunSticky", 4, 1, 2.2f, 1, Bullet("shotgun bullet", 10, 400, null), 3),
+			Sticky("pistolSticky", -4, -2.2f, 3, Bullet("bullet", 8, 200, null), 4),
+			Sticky("shotgunSticky", 4, 2.2f, 1, Bullet("shotgun bullet", 10, 400, null), 3),
 			Grenadier(),
 			Minigun(minigunTarget, thumb),
 			Laser(),
@@ -129,10 +129,10 @@ public static class Scenes {
 		return bullet.gameObject;
 	}
 
-	static GameObject Sticky(string name, float hideX, float y, float showX, float showY, GameObject bullet, int maxBullets) {
+	static GameObject Sticky(string name, float hideX, float showX, float y, GameObject bullet, int maxBullets) {
 		var sticky = Box(Make(name, hideX, y), .8f, .5f).AddComponent<firstStickyScript>();
 		sticky.hide = Make(name + " hide", hideX, y);
-		sticky.showPoint = Make(name + " show", showX, showY);
+		sticky.showPoint = Make(name + " show", showX, y);
 		sticky.hand = Make(name + " hand", hideX, y - .3f, sticky.gameObject);
 		if (name == "shotgunSticky") sticky.shogunLoadSound = Make(name + " load sound", hideX, y, sticky.gameObject);
 		sticky.manager = GameObject.Find("Manager");
