@@ -68,11 +68,10 @@ namespace UnityEngine {
 			copy.components.Clear();
 			map[this] = copy;
 			foreach (var component in components) {
-				var part = (Component)component.Copy();
-				if (component is MonoBehaviour) {// a script starts anew with its public fields copied, as Unity's serialized ones
-					part = (Component)Activator.CreateInstance(component.GetType());
+				// A script starts anew with its public fields copied, as Unity's serialized ones.
+				var part = (Component)(component is MonoBehaviour ? Activator.CreateInstance(component.GetType()) : component.Copy());
+				if (component is MonoBehaviour)
 					foreach (var field in component.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public)) field.SetValue(part, field.GetValue(component));
-				}
 				part.gameObject = copy;
 				if (part is Renderer renderer) renderer.material = new Material { color = renderer.material.color };
 				copy.components.Add(part);
