@@ -81,11 +81,12 @@ namespace UnityEngine {
 
 		static void Contacts() {
 			var colliders = active.Select(o => o.GetComponent<Collider2D>()).Where(c => c != null).ToList();
+			var bodies = colliders.Select(c => c.gameObject.GetComponent<Rigidbody2D>() != null).ToList();
 			var now = new HashSet<(Collider2D, Collider2D)>();
 			for (int i = 0; i < colliders.Count; i++)
 				for (int j = i + 1; j < colliders.Count; j++) {
 					var (a, b) = (colliders[i], colliders[j]);
-					if ((a.gameObject.GetComponent<Rigidbody2D>() == null && b.gameObject.GetComponent<Rigidbody2D>() == null) || !a.Overlaps(b)) continue;
+					if ((!bodies[i] && !bodies[j]) || !a.Overlaps(b)) continue;
 					now.Add((a, b));
 					if (touching.Contains((a, b))) continue;
 					foreach (var m in a.gameObject.components.OfType<MonoBehaviour>().ToList()) Call(m, "OnTriggerEnter2D", b);
