@@ -118,7 +118,7 @@ public static class Scenes {
 
 	// A bullet template, kept far off the screen; the guns fly its clones.
 	static GameObject Bullet(string name, float speed, int damage, GameObject target) {
-		var bullet = Circle(Make(name, 50, 50), .12f).AddComponent<bulletScript>();
+		var bullet = Circle(Make(name, 50, 50, null, typeof(Rigidbody2D)), .12f).AddComponent<bulletScript>();
 		bullet.bulletSpeed = speed;
 		bullet.damage = damage;
 		bullet.colorOffset = .05f;

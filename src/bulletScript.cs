@@ -71,9 +71,9 @@ public class bulletScript : MonoBehaviour {
 		}
 	}
 
-	void OnTriggerEnter2D(Collider2D other) {//IF the bullet hit something, subtract points
+	void OnTriggerEnter2D(Collider2D other) {//IF the bullet hit the thumb, subtract points
 		// Cleared on landing or first hit, so one bullet costs damage at most once.
-		if(hitonce){
+		if(hitonce&&other.name=="thumb"){
 			Handheld.Vibrate();
 			int getScoreSnake = Manager.GetComponent<scoreScript>().score;
 			Manager.GetComponent<scoreScript>().score=getScoreSnake-damage;

@@ -56,9 +56,9 @@ public class minigunScript : MonoBehaviour {
 			}
 			ready = false;
 
-			// The retreat begins after maxBullets*0.03 seconds whatever firePause is, e.g. 20
-			// bullets give 0.6 seconds.
-			StartCoroutine (hidee (maxBullets*0.03f));
+			// The retreat begins once the last shot is out, e.g. 20 bullets at firePause 0.1 give
+			// 2 seconds.
+			StartCoroutine (hidee (maxBullets*firePause));
 		}
 
 		if (hider) {

@@ -198,6 +198,7 @@ public class GameTests {
 		SendOnce();
 		while (Find("bullet(Clone)") == null) Engine.Frame();
 		Engine.Frame();
+		Assert.True(Score > 0);// the bullet starts inside its gun, which is no hit
 		HoldAt(2, -4);
 		Engine.Run(.7f);
 		Assert.True(Find("bullet hole").transform.position == new Vector3(0, -1));
