@@ -227,8 +227,7 @@ namespace UnityEngine {
 	}
 
 	public static class Random {
-		static System.Random generator = new System.Random();
-		public static void InitState(int seed) => generator = new System.Random(seed);
+		static readonly System.Random generator = new System.Random();
 		// The max is left out.
 		public static int Range(int min, int max) => generator.Next(min, max);
 	}
