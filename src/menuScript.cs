@@ -30,8 +30,6 @@ public class menuScript: MonoBehaviour {
 	bool fadeOut2;//IF THE BOX COOES
 	bool fadeOut3;//IF THE BOZX CNO
 	//ADMOB
-	private static System.Action<bool> gg;
-	private static System.Action<bool> gh;
 	public void ShowInterstitialAds(){
 		// Called both when the info box opens and when it closes.
 		AdmobAdds.Load_Interstitial();//ONLY IF U CLICK IT
