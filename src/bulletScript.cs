@@ -75,8 +75,8 @@ public class bulletScript : MonoBehaviour {
 		// Cleared on landing or first hit, so one bullet costs damage at most once.
 		if(hitonce&&other.name=="thumb"){
 			Handheld.Vibrate();
-			int getScoreSnake = Manager.GetComponent<scoreScript>().score;
-			Manager.GetComponent<scoreScript>().score=getScoreSnake-damage;
+			int scorer = Manager.GetComponent<scoreScript>().score;
+			Manager.GetComponent<scoreScript>().score=scorer-damage;
 			Camera.main.backgroundColor=Color.red;
 			redAndWhite=true;
 			hitonce=false;

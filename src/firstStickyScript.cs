@@ -46,8 +46,8 @@ public class firstStickyScript : MonoBehaviour {
 		if(ready){//OKAY KIDS LETS FIRED THE GUN FINALLY ITS TIME
 			// Integer Random.Range excludes the max, so maxBullets 5 gives 1 to 4 bullets. When
 			// maxBullets is 1, min is returned and the burst is 1.
-			int ramNumberBullet=Random.Range(1,maxBullets);//WHATS THE NUMBER OF BULLETS THIS TURN
-			for(int i=0;i<ramNumberBullet;i++){//FOR EACH BULLET
+			int numberOfBullets=Random.Range(1,maxBullets);//WHATS THE NUMBER OF BULLETS THIS TURN
+			for(int i=0;i<numberOfBullets;i++){//FOR EACH BULLET
 				// Bullet i waits fire2*i, so the first fires at once. With fire2 0.2 and 3
 				// bullets, shots go at 0, 0.2 and 0.4 s.
 				StartCoroutine(fire(fire2*i));//BULLETT + PAUSE
@@ -55,7 +55,7 @@ public class firstStickyScript : MonoBehaviour {
 			ready=false;//TURN THE FIRE OFF
 			// The hide delay is 0.5 s per bullet from the start of the burst. Bullets still
 			// pending when hider turns on spawn from wherever the gun has moved to.
-			StartCoroutine(hidee(ramNumberBullet*.5f));//AND SET A TIMER TILL THE THING GOES AWAY
+			StartCoroutine(hidee(numberOfBullets*.5f));//AND SET A TIMER TILL THE THING GOES AWAY
 		}      
 		if(hider){//MOVES THE GUN BACK TO ITS PLACE THEN TELLS MANAGER ITS DONE
 			if(this.gameObject.name=="shotgunSticky"){//IF WE ARE IN SHOTGUN

@@ -58,8 +58,8 @@ public class grenadeScript : MonoBehaviour {
 			expoSound.SetActive(false);//OFF FIRST
 			expoSound.SetActive(true);//BOOM
         	// The explosion takes the prefab's own rotation, not the grenade's.
-        	GameObject instanceD=Instantiate(explosives1,this.transform.position,explosives1.transform.rotation)as GameObject;//CREATE THE BOMB
-        	instanceD.SetActive(true);//BLAST THIS SHITTTTTTT
+        	GameObject explosion=Instantiate(explosives1,this.transform.position,explosives1.transform.rotation)as GameObject;//CREATE THE BOMB
+        	explosion.SetActive(true);//BLAST THIS SHITTTTTTT
 		}
 	}//END COLLI
 }//END SCRIPT
