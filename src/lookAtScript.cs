@@ -19,8 +19,8 @@ public class lookAtScript : MonoBehaviour {
             mouseWorld.z = 0;//KEEP IT FLAT
 			// The object is put on a circle of radius rad around center, in the direction of the
 			// touch.
-			Vector3 newPos=mouseWorld-center.transform.position;//GET THE DIRECTION FROM THE CENTER
-			Ray ray=new Ray(center.transform.position,newPos);//THE RAYYYYYT YOU SONN OF BITCH
+			Vector3 fromCenter=mouseWorld-center.transform.position;//GET THE DIRECTION FROM THE CENTER
+			Ray ray=new Ray(center.transform.position,fromCenter);//THE RAYYYYYT YOU SONN OF BITCH
 			transform.position=ray.GetPoint(rad);//PUT IT ON THE RADIUS
 			lun.SetPosition(1,ray.GetPoint(rad));//SET THE SECOND POINTO
 			// The angle is taken from this object's own screen position to the pointer, so it

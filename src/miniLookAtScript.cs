@@ -18,8 +18,8 @@ public class miniLookAtScript : MonoBehaviour {
 	void Update () {
 			mouseWorld=target.transform.position;//TARGET IS OUR MOUSE BOI
             mouseWorld.z = 0;//KEEP IT FLAT
-			Vector3 newPos=mouseWorld-center.transform.position;//GET THE DIRECTION FROM THE CENTER
-			Ray ray=new Ray(center.transform.position,newPos);//THE RAYYYYYT YOU SONN OF BITCH
+			Vector3 fromCenter=mouseWorld-center.transform.position;//GET THE DIRECTION FROM THE CENTER
+			Ray ray=new Ray(center.transform.position,fromCenter);//THE RAYYYYYT YOU SONN OF BITCH
 			transform.position=ray.GetPoint(rad);//PUT IT ON THE RADIUS
 			lun.SetPosition(1,ray.GetPoint(rad));//SET THE SECOND POINTO
 			Vector3 poss=Camera.main.WorldToScreenPoint(transform.position);//OUR POSITION ON SCREEN
