@@ -15,11 +15,11 @@ public class laserScript : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		// Both line ends follow the pointers every frame, raised by laserOffset and set at z 1.
-		lzr=laserL.gameObject.transform.position;//POS OFTHE POINTO
+		lzr=laserL.transform.position;//POS OFTHE POINTO
 		lzr.y+=laserOffset;//STRAIGKT
 		lzr.z=1;//TUP
 		lr.SetPosition(0,lzr);//SET THE FIRST POUNT
-		Rzr=laserR.gameObject.transform.position;//RIGHTYS POINLTO
+		Rzr=laserR.transform.position;//RIGHTYS POINLTO
 		Rzr.y+=laserOffset;//STRAIGHT
 		Rzr.z=1;//KEEP IT FLAT
 		lr.SetPosition(1,Rzr);//SECOOND PONITO

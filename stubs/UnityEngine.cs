@@ -31,7 +31,6 @@ namespace UnityEngine {
 			Engine.objects.Add(this);
 		}
 		public Transform transform => (Transform)components[0];
-		public GameObject gameObject => this;
 		public Renderer renderer => GetComponent<Renderer>();
 		public bool activeInHierarchy => activeSelf && !destroyed && (transform.parent == null || transform.parent.gameObject.activeInHierarchy);
 		public void SetActive(bool value) => activeSelf = value;
